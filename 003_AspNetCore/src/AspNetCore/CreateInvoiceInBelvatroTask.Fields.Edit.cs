@@ -10,7 +10,7 @@ namespace AspNetCore
     /// </summary>
     [Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"133f0a4dbfcf76ac31241bbb62a886feb7888efc", @"/Views/Items/CreateInvoiceInBelvatroTask.Fields.Edit.cshtml")]
     [Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"1873bdfc35dcc21f09545a6adcd13f30d8358b74", @"/Views/_ViewImports.cshtml")]
-    public class Views_Items_CreateInvoiceInBelvatroTask_Fields_Edit : global::OrchardCore.DisplayManagement.Razor.RazorPage<Summary.Belvatro.Workflows.Task.Invoice.Create.CreateInvoiceInBelvatroTaskViewModel>
+    public partial class Views_Items_CreateInvoiceInBelvatroTask_Fields_Edit : global::OrchardCore.DisplayManagement.Razor.RazorPage<Summary.Belvatro.Workflows.Task.Invoice.Create.CreateInvoiceInBelvatroTaskViewModel>
     {
         #pragma warning disable 1998
         /// <summary>
@@ -19,14 +19,15 @@ namespace AspNetCore
         /// </summary>
         public override async System.Threading.Tasks.Task ExecuteAsync()
         {
+            await WriteScriptsSectionAsync();
 
             WriteLiteral("\r\n<fieldset>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
                       // IdFor yields the same id that TextBoxFor gives the input below, so the
                       // label's for attribute points at that input. Renaming the property changes
                       // both together.
-                      Write(Html.IdFor(m => m.VariableName));
+                      Write(Html.IdFor(m => m.OutputInvoice));
             // This label text is written as a literal, not through T, so it is never localized.
-            // The same applies to the label before SetoffDetailedNumber.
+            // The same applies to the label before JobCostingNumber.
             WriteLiteral("\">پیشوند متغیرهای خروجی</label>\r\n        <span>");
         // T is the view localizer. The keys are the display text itself, so a missing translation
         // shows the key unchanged. Editing a key's text breaks any translation stored under the
@@ -34,79 +35,79 @@ namespace AspNetCore
         Write(T["پیشوند متغیرهایی که نتیجه عملیات در آن قرار میگیرند"]);
             WriteLiteral("</span>\r\n        ");
    // TextBoxFor names the input after the model property, so the posted value binds back to
-   // VariableName. The anonymous object becomes HTML attributes; @class is needed because class is
+   // OutputInvoice. The anonymous object becomes HTML attributes; @class is needed because class is
    // a C# keyword.
-   Write(Html.TextBoxFor(m => m.VariableName, new
+   Write(Html.TextBoxFor(m => m.OutputInvoice, new
    {
        @class = "form-control",
        placeholder = T["پیشوند متغیرهای خروجی"]
    }));
             WriteLiteral("\r\n    </div>\r\n    <hr />\r\n    <div class=\"form-group\">\r\n        <label for=\"");
-                      Write(Html.IdFor(m => m.ServerName));
+                      Write(Html.IdFor(m => m.Server));
             WriteLiteral("\">");
                  Write(T["نام سرور"]);
             WriteLiteral("</label>\r\n        <span>");
         Write(T["آدرس سرور"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.ServerName, new
+   Write(Html.TextBoxFor(m => m.Server, new
    {
        @class = "form-control",
        placeholder = T["نام سرور"]
    }));
             WriteLiteral("\r\n    </div>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
-                      Write(Html.IdFor(m => m.DatabaseName));
+                      Write(Html.IdFor(m => m.DbName));
             WriteLiteral("\">");
                            Write(T["نام پایگاه داده پیشفرض"]);
             WriteLiteral("</label>\r\n        <span>");
         Write(T["نام پایگاه داده پیشفرض"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.DatabaseName, new
+   Write(Html.TextBoxFor(m => m.DbName, new
    {
        @class = "form-control",
        placeholder = T["نام پایگاه داده پیشفرض"]
    }));
             WriteLiteral("\r\n    </div>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
-                      Write(Html.IdFor(m => m.DatabaseUserName));
+                      Write(Html.IdFor(m => m.DbUserName));
             WriteLiteral("\">");
                                Write(T["نام کاربری پایگاه داده"]);
             WriteLiteral("</label>\r\n        <span>");
         Write(T["نام کاربری پایگاه داده"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.DatabaseUserName, new
+   Write(Html.TextBoxFor(m => m.DbUserName, new
    {
        @class = "form-control",
        placeholder = T["نام کاربری پایگاه داده"]
    }));
             WriteLiteral("\r\n    </div>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
-                      Write(Html.IdFor(m => m.DatabasePassword));
+                      Write(Html.IdFor(m => m.DbUserPassword));
             WriteLiteral("\">");
                          Write(T["گذروازه"]);
             WriteLiteral("</label>\r\n        <span>");
         Write(T["گذروازه پایگاه دادع"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.DatabasePassword, new
+   Write(Html.TextBoxFor(m => m.DbUserPassword, new
    {
        @class = "form-control",
        placeholder = T["گذروازه"]
    }));
             WriteLiteral("\r\n    </div>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
-                      Write(Html.IdFor(m => m.SetoffAccount));
+                      Write(Html.IdFor(m => m.AccountNumber));
             WriteLiteral("\">");
                              Write(T["شماره"]);
             WriteLiteral("</label>\r\n        <span>");
         Write(T["شماره حسات مرتبط با خطوط سند"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.SetoffAccount, new
+   Write(Html.TextBoxFor(m => m.AccountNumber, new
    {
        @class = "form-control",
        placeholder = T["شماره"]
    }));
             WriteLiteral("\r\n    </div>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
-                      Write(Html.IdFor(m => m.SetoffDetailedNumber));
+                      Write(Html.IdFor(m => m.JobCostingNumber));
             WriteLiteral("\">شماره تفصیلی</label>\r\n        <span>");
         Write(T["شماره تفصیلی مرتبط با خطوط سند"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.SetoffDetailedNumber, new
+   Write(Html.TextBoxFor(m => m.JobCostingNumber, new
    {
        @class = "form-control",
        placeholder = T["شماره تفصیلی مرتبط با خطوط سند"]
@@ -147,38 +148,35 @@ await RenderContentAsync(CollapseSection);
         #pragma warning restore 1998
 
     /// <summary>
-    /// First link of the chain: writes authentication, token and date fields, then hands off to
+    /// First link of the chain: writes the token and date fields, then hands off to
     /// ProductItemSection.
     /// </summary>
     async Task CollapseSection()
     {
             WriteLiteral("        <div class=\"form-group\">\r\n            ");
-       // New builds a shape by name and DisplayAsync renders it to HTML. Both are awaited before
-       // Write, so the markup lands exactly between the surrounding literals.
-       Write(await DisplayAsync(await New.AuthenticationSettingsSelector()));
             WriteLiteral("\r\n        </div>\r\n        <div class=\"form-group\">\r\n            ");
        // nameof keeps the posted field name equal to the model property name, so renaming the
        // property keeps binding intact. DefaultValue pre-fills the field with the value currently
        // on the model.
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.ApiTokenVariableName),
+            Name: nameof(Model.ApiAddress),
             Title: T["توکن"],
             Description: T["توکت احرازهویت برای انجام عملیات"],
-            DefaultValue: Model.ApiTokenVariableName
+            DefaultValue: Model.ApiAddress
             )));
             WriteLiteral("        </div>\r\n\r\n\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.ActivationDateById),
+            Name: nameof(Model.Date),
             Title: T["تاریخ"],
             Description: T["تاریخ"],
-            DefaultValue: Model.ActivationDateById
+            DefaultValue: Model.Date
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.DueDateById),
+            Name: nameof(Model.PayDue),
             Title: T["تاریخ سررسید"],
             Description: T["تاریخ سررسید"],
-            DefaultValue: Model.DueDateById
+            DefaultValue: Model.PayDue
             )));
             WriteLiteral("        </div>\r\n\r\n");
          // A fresh local copy of the same awaiting helper. Each section declares its own because
@@ -204,91 +202,91 @@ await RenderContentAsync(CollapseSection);
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.InvoiceType),
+            Name: nameof(Model.Type),
             Title: T["نوع فاکتور"],
             Description: T["نوع فاکتور"],
-            DefaultValue: Model.InvoiceType
+            DefaultValue: Model.Type
             )));
             WriteLiteral("        </div>\r\n\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.ReferenceInvoice),
+            Name: nameof(Model.GeneralReference),
             Title: T["رفرنس فاکتور"],
             Description: T["رفرنس فاکتور"],
-            DefaultValue: Model.ReferenceInvoice
+            DefaultValue: Model.GeneralReference
             )));
             WriteLiteral("        </div>\r\n\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.CodeOfInvoice),
+            Name: nameof(Model.Number),
             Title: T["بیجک"],
             Description: T["بیجک"],
-            DefaultValue: Model.CodeOfInvoice
+            DefaultValue: Model.Number
             )));
             WriteLiteral("        </div>\r\n\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.BuyerUserName),
+            Name: nameof(Model.UserName),
             Title: T["نام کاربری"],
             Description: T["نام کاربری"],
-            DefaultValue: Model.BuyerUserName
+            DefaultValue: Model.UserName
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.BuyerCode),
+            Name: nameof(Model.Bijak),
             Title: T["بیجک"],
             Description: T["بیجک"],
-            DefaultValue: Model.BuyerCode
+            DefaultValue: Model.Bijak
             )));
             WriteLiteral("        </div>\r\n\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.NumberOfStock),
+            Name: nameof(Model.ProductStockNumberDetailsInfo),
             Title: T["شماره انبار"],
             Description: T["شماره انبار"],
-            DefaultValue: Model.NumberOfStock
+            DefaultValue: Model.ProductStockNumberDetailsInfo
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        // The next four fields hold parameter names, not values: the key, count, price and discount
        // of each product item are read from parameters with these names.
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableNameForProductKey),
+            Name: nameof(Model.ProductCodeDetailsInfo),
             Title: T["عنوان پارامتر کلید محصول"],
             Description: T["عنوان پارامتر کلید محصول"],
-            DefaultValue: Model.VariableNameForProductKey
+            DefaultValue: Model.ProductCodeDetailsInfo
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableNameForCount),
+            Name: nameof(Model.ProductFewDetailsInfo),
             Title: T["عنوان پارامتر تعداد"],
             Description: T["عنوان پارامتر تعداد"],
-            DefaultValue: Model.VariableNameForCount
+            DefaultValue: Model.ProductFewDetailsInfo
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableNameForPrice),
+            Name: nameof(Model.ProductPriceDetailsInfo),
             Title: T["عنوان پارامتر قیمت"],
             Description: T["عنوان پارامتر قیمت"],
-            DefaultValue: Model.VariableNameForPrice
+            DefaultValue: Model.ProductPriceDetailsInfo
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableNameForDiscount),
+            Name: nameof(Model.ProductDiscountDetailsInfo),
             Title: T["عنوان پارامتر تخفیف"],
             Description: T["عنوان پارامتر تخفیف"],
-            DefaultValue: Model.VariableNameForDiscount
+            DefaultValue: Model.ProductDiscountDetailsInfo
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
-       // VariableNameFormat and CountOfItems are edited as free text here. Nothing in this form
+       // InvoiceItemFormat and InvoiceItemCount are edited as free text here. Nothing in this form
        // restricts their shape or range.
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableNameFormat),
+            Name: nameof(Model.InvoiceItemFormat),
             Title: T["فرمت پارامتر قلم کالا"],
             Description: T["فرمت پارامتر قلم کالا"],
-            DefaultValue: Model.VariableNameFormat
+            DefaultValue: Model.InvoiceItemFormat
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.CountOfItems),
+            Name: nameof(Model.InvoiceItemCount),
             Title: T["تعداد قلم کالا"],
             Description: T["تعداد قلم کالا"],
-            DefaultValue: Model.CountOfItems
+            DefaultValue: Model.InvoiceItemCount
             )));
             WriteLiteral("        </div>\r\n\r\n\r\n");
          async Task RenderContentAsync(Func<Task> renderContent) {
@@ -303,41 +301,41 @@ await RenderContentAsync(CollapseSection);
     async Task OutputSection()
     {
             WriteLiteral("        <div class=\"form-group\">\r\n            ");
-       // This renders a second input for VariableName, with a title different from the text box at
+       // This renders a second input for OutputInvoice, with a title different from the text box at
        // the top of the form.
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableName),
+            Name: nameof(Model.OutputInvoice),
             Title: T["پیشوند متغیرهای خروجی فاکتور"],
             Description: T["پیشوند متغیرهای خروجی فاکتور"],
-            DefaultValue: Model.VariableName
+            DefaultValue: Model.OutputInvoice
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.VariableNameForAmountPaid),
+            Name: nameof(Model.Amount),
             Title: T["مقدار رسید پرداختی"],
             Description: T["مقدار رسید پرداختی"],
-            DefaultValue: Model.VariableNameForAmountPaid
+            DefaultValue: Model.Amount
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.DebitAccountNumber),
+            Name: nameof(Model.AccountNumberBedehkar),
             Title: T["شماره حسابد بدهکار رسید"],
             Description: T["شماره حسابد بدهکار رسید"],
-            DefaultValue: Model.DebitAccountNumber
+            DefaultValue: Model.AccountNumberBedehkar
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.DetailedNumberOfDebit),
+            Name: nameof(Model.JobCostingNumberBedehkar),
             Title: T["شماره تفصیلی بدهکار رسید"],
             Description: T["شماره تفصیلی بدهکار رسید"],
-            DefaultValue: Model.DetailedNumberOfDebit
+            DefaultValue: Model.JobCostingNumberBedehkar
             )));
             WriteLiteral("        </div>\r\n        <div class=\"form-group\">\r\n            ");
        Write(await DisplayAsync(await New.TextField(
-            Name: nameof(Model.Description),
+            Name: nameof(Model.DocumentDescription),
             Title: T["توضیحات سند"],
             Description: T["توضیحات سند"],
-            DefaultValue: Model.Description
+            DefaultValue: Model.DocumentDescription
             )));
             WriteLiteral("        </div>\r\n");
          async Task RenderContentAsync(Func<Task> renderContent) {
@@ -353,9 +351,6 @@ await RenderContentAsync(CollapseSection);
     async Task PageOptionSection()
     {
             WriteLiteral("        <div class=\"form-group\">\r\n            ");
-       // The ExportPage shape supplies its own markup for the export page options, wrapped here in
-       // a form-group.
-       Write(await DisplayAsync(await New.ExportPage()));
             WriteLiteral("\r\n        </div>\r\n");
     }
     }

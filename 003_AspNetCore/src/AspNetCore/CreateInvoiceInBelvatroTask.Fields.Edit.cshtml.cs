@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItem(typeof(AspNetCore.Views_Items_CreateInvoiceInBelvatroTask_Fields_Edit), @"mvc.1.0.view", @"/Views/Items/CreateInvoiceInBelvatroTask.Fields.Edit.cshtml")]
 
 namespace AspNetCore
 {
@@ -16,15 +17,12 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ModelBinding;
     using Microsoft.Extensions.Primitives;
     using OrchardCore.DisplayManagement;
-    using OrchardCore.DisplayManagement.Implementation;
     using Microsoft.AspNetCore.Routing;
     using Microsoft.AspNetCore.Http.Extensions;
     using Microsoft.Extensions.Options;
-    using OrchardCore.DisplayManagement.TagHelpers;
     using Microsoft.AspNetCore.Mvc.Razor;
     using OrchardCore.DisplayManagement.Razor;
     using OrchardCore;
-    using OrchardCore.DisplayManagement.Theming;
     #line default
 
 #line default
@@ -48,14 +46,13 @@ namespace AspNetCore
     using OrchardCore;
     using OrchardCore.DisplayManagement;
     using OrchardCore.DisplayManagement.ModelBinding;
-    using OrchardCore.DisplayManagement.Theming;
     
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"133f0a4dbfcf76ac31241bbb62a886feb7888efc", @"/Views/Items/CreateInvoiceInBelvatroTask.Fields.Edit.cshtml")]
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"1873bdfc35dcc21f09545a6adcd13f30d8358b74", @"/Views/_ViewImports.cshtml")]
     public partial class Views_Items_CreateInvoiceInBelvatroTask_Fields_Edit : OrchardCore.DisplayManagement.Razor.RazorPage<Summary.Belvatro.Workflows.Task.Invoice.Create.CreateInvoiceInBelvatroTaskViewModel>
     {
         #pragma warning disable 1998
-        public async override global::System.Threading.Tasks.Task ExecuteAsync()
+        private async global::System.Threading.Tasks.Task WriteScriptsSectionAsync()
         {
             // The context marks the written span: source position 135, length 2, which is the two
             // characters of the line break.
@@ -95,7 +92,7 @@ namespace AspNetCore
             EndContext();
         }
         #pragma warning restore 1998
-        [global::Microsoft.AspNetCore.Razor.Hosting.RazorInjectAttribute]
+        [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
         public IShapeFactory shapeFactory { get; set; }
     }
 }

@@ -2,6 +2,7 @@
 #pragma warning disable 0414
 #pragma warning disable 0219
 #pragma warning disable 8019
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItem(typeof(AspNetCore.Views_Items_CreateJobInBelvatroTask_Fields_Edit), @"mvc.1.0.view", @"/Views/Items/CreateJobInBelvatroTask.Fields.Edit.cshtml")]
 
 namespace AspNetCore
 {

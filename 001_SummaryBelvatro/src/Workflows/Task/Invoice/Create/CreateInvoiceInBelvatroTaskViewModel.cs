@@ -46,5 +46,9 @@ namespace Summary.Belvatro.Workflows.Task.Invoice.Create
         public string JobCostingNumberBedehkar { get; set; }
         public string Amount { get; set; }
         public string OutputDocument { get; set; }
+        /// <summary>
+        /// Shown by the compiled edit view; the task does not read it.
+        /// </summary>
+        public string TypeOfActivity { get; set; }
     }
 }
