@@ -57,7 +57,11 @@ namespace Summary.Belvatro.Services
                 throw new NotImplementedException(response.ErrorMessage);
             }
 
-            // First() throws when nothing matches, rather than returning null.
+            if (response.Result == null || !response.Result.Any())
+            {
+                throw new NotFoundException($"No job matches the filter '{filter}'.");
+            }
+
             return response.Result.First();
         }
 
@@ -85,8 +89,7 @@ namespace Summary.Belvatro.Services
                 Config = config
             };
 
-            // This posts to the same Job/Get address as the lookup, with a PutObject body.
-            var response = await _client.SendPostRequestAsync<JobResponseModel>(apiAddress + "/api/Job/Get?RowStart=0&RowCount=1", data);
+            var response = await _client.SendPostRequestAsync<JobResponseModel>(apiAddress + "/api/Job/Put", data);
 
             if (response.ErrorMessage != null && response.ErrorMessage.Contains("Login failed"))
             {

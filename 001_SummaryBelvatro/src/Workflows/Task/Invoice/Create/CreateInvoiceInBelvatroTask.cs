@@ -254,14 +254,14 @@ namespace Summary.Belvatro.Workflows.Task.Invoice.Create
                         // The debit row takes the amount under AmountBed and the credit row under
                         // AmountBes. Both use the same amount, so the voucher balances.
                         AccountNumber = accounNumberBedehkar,
-                        JobCostingNumber = JobCostingNumberBedehkar.Expression,
+                        JobCostingNumber = jobCostingNumberBedehkar,
                         AmountBed = amount,
                         DocRowDesc = $"دریافت بابت فاکتور {generalReference}"
                     },
                     new DocumentDetailsRequestInfo
                     {
                         AccountNumber = accounNumber,
-                        JobCostingNumber = JobCostingNumber.Expression,
+                        JobCostingNumber = jobCostingNumber,
                         AmountBes = amount,
                         DocRowDesc = $"دریافت بابت فاکتور {generalReference}"
                     }
