@@ -56,7 +56,7 @@ namespace Summary.Belvatro
     }
 
     /// <summary>
-    /// Result is read with First(), so an empty or null list throws in JobService.
+    /// Result is read with First(); GetByAsync reports an empty or null list as NotFoundException.
     /// </summary>
     public class JobResponseModel : BaseResponseErrorInfo
     {
