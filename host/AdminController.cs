@@ -62,7 +62,17 @@ namespace Host
         [HttpGet("/admin/settings/{groupId}"), HttpPost("/admin/settings/{groupId}")]
         public async Task<IActionResult> Index(string groupId)
         {
-            return await EditorAsync(await _site.GetSiteSettingsAsync(), groupId);
+            // A refused post leaves the stored settings as they were.
+            var site = await _site.GetSiteSettingsAsync();
+            var stored = (JObject)site.Properties.DeepClone();
+            var editor = await EditorAsync(site, groupId);
+            if (!ModelState.IsValid)
+            {
+                site.Properties.RemoveAll();
+                site.Properties.Merge(stored);
+            }
+
+            return editor;
         }
 
         [HttpGet("/admin/activities/{name}"), HttpPost("/admin/activities/{name}")]

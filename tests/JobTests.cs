@@ -56,7 +56,12 @@ namespace Tests
             try
             {
                 await _servers.SaveIPPanelSettingsAsync("wrong-key");
-                Assert.Contains("value=\"wrong-key\"", await _servers.Host.GetStringAsync("/admin/settings/IPPanel"));
+                // A post that the settings' own check refuses keeps the saved settings.
+                var invalid = await _servers.PostFormAsync("/admin/settings/IPPanel", new[] { ("ApiAddress", ""), ("Token", "x"), ("Originator", "1") });
+                Assert.Contains("The ApiAddress field is required.", await invalid.Content.ReadAsStringAsync());
+                var page = await _servers.Host.GetStringAsync("/admin/settings/IPPanel");
+                Assert.Contains($"value=\"{_servers.IPPanelApi}\"", page);
+                Assert.Contains("value=\"wrong-key\"", page);
                 var refused = await _servers.PostRunAsync("GetCreditInIPPanelTask", new { });
                 Assert.Contains("Access key is not valid.", await refused.Content.ReadAsStringAsync());
             }
