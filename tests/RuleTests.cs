@@ -1,9 +1,13 @@
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.Extensions.Options;
 using OrchardCore.Workflows;
+using OrchardCore.Workflows.Models;
 using Summary.Belvatro;
 using Summary.Belvatro.Services;
 using Summary.Belvatro.Settings;
+using Summary.IPPanel;
+using Summary.IPPanel.Services;
+using Summary.IPPanel.Workflows.Task.Message.Details;
 using Xunit;
 
 namespace Tests
@@ -125,6 +129,28 @@ namespace Tests
 
             Assert.Equal(500, (int)response.StatusCode);
             Assert.Equal("Message 1 is not found.", await response.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task GetMessageDetailsWritesAnAfternoonTimeOnA24HourClock()
+        {
+            var task = new GetMessageDetailsByInIPPanelTask(null, null, new SentAt(new DateTime(2026, 12, 14, 13, 5, 0))) { Output = "Sms" };
+            var context = new WorkflowExecutionContext();
+
+            await task.ExecuteAsync(context, new ActivityContext { Activity = task });
+
+            Assert.Equal("14/12/2026 13:05:00", context.Input["Sms.Created.At"]);
+            Assert.Equal("14/12/2026 13:05:00", context.Input["Sms.Sent.At"]);
+        }
+
+        /// <summary>
+        /// A gateway whose every message was created and sent at the given time.
+        /// </summary>
+        private class SentAt(DateTime time) : IMessageService
+        {
+            public Task<SendMessageDataResponseInfo> SendMessageAsync(string token, string apiAddress, string message, string originator, string recipients) => throw new NotSupportedException();
+
+            public Task<MessageInfo> GetDetailsByAsync(string apiAddress, string token, string filter) => Task.FromResult(new MessageInfo { Created_At = time, Sent_At = time });
         }
     }
 }

@@ -1,5 +1,5 @@
 // Replacement of the IPPanel SMS gateway's REST API: the credit, sending a message to a list of
-// recipients and a sent message's details, kept in memory. Calls carry "Authorization: AccessKey<key>";
+// recipients and a sent message's details, kept in memory. Calls carry "Authorization: AccessKey <key>";
 // replies are {status, code, messasge, data}, status 0 on success. The access key and the opening
 // credit come from appsettings.json.
 using System.Text.RegularExpressions;
@@ -20,7 +20,7 @@ IResult Reply(int httpStatus, string message, object data = null)
 app.Use(async (context, next) =>
 {
     var header = context.Request.Headers.Authorization.ToString();
-    if (!header.StartsWith("AccessKey") || header["AccessKey".Length..].Trim() != accessKey)
+    if (header != "AccessKey " + accessKey)
     {
         await Reply(401, "Access key is not valid.").ExecuteAsync(context);
         return;

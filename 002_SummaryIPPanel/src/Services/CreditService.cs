@@ -24,7 +24,7 @@ namespace Summary.IPPanel.Services
             token = string.IsNullOrWhiteSpace(token)? _options.Token : token;
             apiAddress = string.IsNullOrWhiteSpace(apiAddress) ? _options.ApiAddress : apiAddress;
             var response = await _client.SendGetRequestAsync<CreditResponseInfo>(apiAddress + "/v1/credit",
-                new KeyValuePair<string, string>("Authorization", "AccessKey" + token));
+                new KeyValuePair<string, string>("Authorization", "AccessKey " + token));
             // Any status other than Ok is turned into an exception carrying the gateway's message.
             if (response.Status != Status.Ok)
             {

@@ -29,7 +29,7 @@ namespace Summary.IPPanel.Services
             // Property names here become the form field names posted to the gateway.
             var data = new { originator, recipients, message };
             var response = await _client.SendPostRequestAsync<SendMessageResponseInfo>(apiAddress + "/v1/messages",
-                data, new KeyValuePair<string, string>("Authorization", "AccessKey" + token),
+                data, new KeyValuePair<string, string>("Authorization", "AccessKey " + token),
                 "application/x-www-form-urlencoded");
             // No status check here, so a failed send returns whatever Data the response holds
             // rather than throwing.
@@ -46,7 +46,7 @@ namespace Summary.IPPanel.Services
             // The filter is appended to the path as is, so an empty filter requests the bare
             // messages endpoint.
             var response = await _client.SendGetRequestAsync<MessageDetailsResponseInfo>(apiAddress + "/v1/messages/" + filter,
-                new KeyValuePair<string, string>("Authorization", "AccessKey" + token));
+                new KeyValuePair<string, string>("Authorization", "AccessKey " + token));
             if (response.Status != Status.Ok)
             {
                 throw new NotImplementedException(response.Messasge);

@@ -66,10 +66,9 @@ namespace Summary.IPPanel.Workflows.Task.Message.Details
             workflowContext.Input[$"{Output}.Status"] = response.Status;
             workflowContext.Input[$"{Output}.Type"] = response.Type;
             workflowContext.Input[$"{Output}.Confirm.State"] = response.Confirm_State;
-            // The hh format is a 12-hour clock with no AM/PM marker, so 13:05 and 01:05 both come
-            // out as "01:05:00".
-            workflowContext.Input[$"{Output}.Created.At"] = response.Created_At.ToString("dd/MM/yyyy hh:mm:ss");
-            workflowContext.Input[$"{Output}.Sent.At"] = response.Sent_At.ToString("dd/MM/yyyy hh:mm:ss");
+            // The times are written on a 24-hour clock, so 13:05 comes out as "13:05:00".
+            workflowContext.Input[$"{Output}.Created.At"] = response.Created_At.ToString("dd/MM/yyyy HH:mm:ss");
+            workflowContext.Input[$"{Output}.Sent.At"] = response.Sent_At.ToString("dd/MM/yyyy HH:mm:ss");
             workflowContext.Input[$"{Output}.Recipients.Count"] = response.Recipients_Count;
             workflowContext.Input[$"{Output}.Valid.Recipients.Count"] = response.Valid_Recipients_Count;
             workflowContext.Input[$"{Output}.Page"] = response.Page;
