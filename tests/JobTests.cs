@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -24,7 +25,13 @@ namespace Tests
             foreach (var task in tasks)
             {
                 Assert.Contains($"href=\"/admin/activities/{task}\"", dashboard);
-                Assert.Contains("<form method=\"post\">", await _servers.Host.GetStringAsync("/admin/activities/" + task));
+                var editor = await _servers.Host.GetStringAsync("/admin/activities/" + task);
+                Assert.Contains("<form method=\"post\">", editor);
+                // Each field posts once, a password is masked and every fieldset is closed.
+                var names = Regex.Matches(editor, "<input[^>]* name=\"(\\w+)\"").Select(x => x.Groups[1].Value).ToList();
+                Assert.Equal(names.Distinct(), names);
+                Assert.All(Regex.Matches(editor, "<input[^>]*Password\"[^>]*>"), x => Assert.Contains("type=\"password\"", x.Value));
+                Assert.Equal(Regex.Matches(editor, "<fieldset").Count, Regex.Matches(editor, "</fieldset>").Count);
             }
         }
 

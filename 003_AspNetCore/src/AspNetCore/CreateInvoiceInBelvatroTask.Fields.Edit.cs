@@ -25,7 +25,7 @@ namespace AspNetCore
                       // IdFor yields the same id that TextBoxFor gives the input below, so the
                       // label's for attribute points at that input. Renaming the property changes
                       // both together.
-                      Write(Html.IdFor(m => m.OutputInvoice));
+                      Write(Html.IdFor(m => m.OutputDocument));
             // This label text is written as a literal, not through T, so it is never localized.
             // The same applies to the label before JobCostingNumber.
             WriteLiteral("\">پیشوند متغیرهای خروجی</label>\r\n        <span>");
@@ -35,9 +35,9 @@ namespace AspNetCore
         Write(T["پیشوند متغیرهایی که نتیجه عملیات در آن قرار میگیرند"]);
             WriteLiteral("</span>\r\n        ");
    // TextBoxFor names the input after the model property, so the posted value binds back to
-   // OutputInvoice. The anonymous object becomes HTML attributes; @class is needed because class is
+   // OutputDocument. The anonymous object becomes HTML attributes; @class is needed because class is
    // a C# keyword.
-   Write(Html.TextBoxFor(m => m.OutputInvoice, new
+   Write(Html.TextBoxFor(m => m.OutputDocument, new
    {
        @class = "form-control",
        placeholder = T["پیشوند متغیرهای خروجی"]
@@ -85,10 +85,12 @@ namespace AspNetCore
             WriteLiteral("</label>\r\n        <span>");
         Write(T["گذروازه پایگاه دادع"]);
             WriteLiteral("</span>\r\n        ");
-   Write(Html.TextBoxFor(m => m.DbUserPassword, new
+   // A password box masks the stored password; its value is kept so that saving the editor keeps it.
+   Write(Html.PasswordFor(m => m.DbUserPassword, new
    {
        @class = "form-control",
-       placeholder = T["گذروازه"]
+       placeholder = T["گذروازه"],
+       value = Model.DbUserPassword
    }));
             WriteLiteral("\r\n    </div>\r\n    <div class=\"form-group\">\r\n        <label for=\"");
                       Write(Html.IdFor(m => m.AccountNumber));
@@ -301,8 +303,7 @@ await RenderContentAsync(CollapseSection);
     async Task OutputSection()
     {
             WriteLiteral("        <div class=\"form-group\">\r\n            ");
-       // This renders a second input for OutputInvoice, with a title different from the text box at
-       // the top of the form.
+       // The invoice's output prefix; the text box at the top of the form holds the voucher's.
        Write(await DisplayAsync(await New.TextField(
             Name: nameof(Model.OutputInvoice),
             Title: T["پیشوند متغیرهای خروجی فاکتور"],

@@ -299,6 +299,9 @@ Write(await DisplayAsync(Model.KindIndexProperty, Html.TextBoxFor(m => m.KindInd
 #line default
 #line hidden
             EndContext();
+            BeginContext(1834, 19, true);
+            WriteLiteral("</div></fieldset>\r\n");
+            EndContext();
         }
     }
 }
