@@ -1,7 +1,14 @@
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
+using OrchardCore.DisplayManagement.Handlers;
+using OrchardCore.Modules;
+using OrchardCore.Navigation;
+using OrchardCore.Security.Permissions;
+using OrchardCore.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace Summary.IPPanel
 {
@@ -84,27 +91,27 @@ namespace Summary.IPPanel
         public string Description { get; set; }
     }
 
-    public class Permissions : OrchardCore.Security.Permissions.IPermissionProvider
+    public class Permissions : IPermissionProvider
     {
         /// <summary>
         /// Administrators hold this permission by default, and it guards both the menu item and the
         /// settings editor.
         /// </summary>
-        internal static OrchardCore.Security.Permissions.Permission ManageIPPanelSettings = new("ManageIPPanelSettings", "Manage IPPanel Settings");
+        internal static Permission ManageIPPanelSettings = new("ManageIPPanelSettings", "Manage IPPanel Settings");
 
-        public System.Threading.Tasks.Task<IEnumerable<OrchardCore.Security.Permissions.Permission>> GetPermissionsAsync()
+        public Task<IEnumerable<Permission>> GetPermissionsAsync()
         {
-            return System.Threading.Tasks.Task.FromResult(new[]
+            return Task.FromResult(new[]
             {
            ManageIPPanelSettings
         }.AsEnumerable());
         }
 
-        public IEnumerable<OrchardCore.Security.Permissions.PermissionStereotype> GetDefaultStereotypes()
+        public IEnumerable<PermissionStereotype> GetDefaultStereotypes()
         {
             return new[]
             {
-            new OrchardCore.Security.Permissions.PermissionStereotype
+            new PermissionStereotype
             {
                 Name = "Administrator",
                 Permissions = new[]
@@ -119,20 +126,20 @@ namespace Summary.IPPanel
     /// This base feature registers the services, menu, permissions and settings that the task
     /// features use.
     /// </summary>
-    [OrchardCore.Modules.Feature("Summary.IPPanel")]
-    public class Startup : OrchardCore.Modules.StartupBase
+    [Feature("Summary.IPPanel")]
+    public class Startup : StartupBase
     {
-        public override void ConfigureServices(Microsoft.Extensions.DependencyInjection.IServiceCollection services)
+        public override void ConfigureServices(IServiceCollection services)
         {
             services.AddScoped<Services.IMessageService, Services.MessageService>();
             services.AddScoped<Services.ICreditService, Services.CreditService>();
-            services.AddScoped<OrchardCore.Navigation.INavigationProvider, Menu>();
-            services.AddScoped<OrchardCore.Security.Permissions.IPermissionProvider, Permissions>();
+            services.AddScoped<INavigationProvider, Menu>();
+            services.AddScoped<IPermissionProvider, Permissions>();
 
             //Settings
-            services.AddScoped<OrchardCore.DisplayManagement.Handlers.IDisplayDriver<OrchardCore.Settings.ISite>, Settings.IPPanelSettingsDisplayDriver>();
+            services.AddScoped<IDisplayDriver<ISite>, Settings.IPPanelSettingsDisplayDriver>();
             // Transient, so each options resolution reads the site settings again.
-            services.AddTransient<Microsoft.Extensions.Options.IConfigureOptions<Settings.IPPanelSettings>, Settings.IPPanelSettingsConfiguration>();
+            services.AddTransient<IConfigureOptions<Settings.IPPanelSettings>, Settings.IPPanelSettingsConfiguration>();
             
         }
     }

@@ -50,10 +50,6 @@ namespace Summary.IPPanel.Workflows.Task.Message.Details
             var token = workflowContext.GetInputOrDefault(Token.Expression);
             // Filter is used as an input key, and what it resolves to is sent as the lookup value.
             var filter = workflowContext.GetInputOrDefault(Filter);
-            AuthModel auth = new()
-            {
-                Token = token
-            };
 
             // Here the address comes before the token, unlike the send call.
             var response = await _message.GetDetailsByAsync(apiAddress, token, filter);
